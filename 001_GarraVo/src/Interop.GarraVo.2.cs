@@ -31,5 +31,23 @@ namespace GarraVo
 			// pass.
 			System.GC.SuppressFinalize(this);
 		}
+		public void Finalize()
+		{
+			// Unadvises every sink helper's cookie on the connection point, then releases it.
+			lock (this)
+			{
+				if (m_ConnectionPoint == null)
+				{
+					return;
+				}
+				foreach (_IDialogsEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+				{
+					m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+				}
+				m_aEventSinkHelpers.Clear();
+				Marshal.ReleaseComObject(m_ConnectionPoint);
+				m_ConnectionPoint = null;
+			}
+		}
 	}
 }

@@ -88,9 +88,23 @@ namespace GarraVo
         bool IsTextInCharSet([In, MarshalAs(UnmanagedType.BStr)] string text, [In] uint codepage);
         
         /// <summary>
-        /// DispIds 2 and 3 are not declared here, so the ids jump from 1 to 4; each member must
-        /// keep its own id rather than be renumbered in order.
+        /// DispIds 2 and 3 are the signed-in user's name and password; each member must keep its
+        /// own id rather than be renumbered in order.
         /// </summary>
+        [DispId(2)]
+        string UserName {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
+        
+        [DispId(3)]
+        string Password {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
+        
         [DispId(4)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void LogOut();
@@ -243,6 +257,81 @@ namespace GarraVo
         uint CalculateSplits([In, MarshalAs(UnmanagedType.BStr)] string TheString);
     }
     
+    [CoClass(typeof(AutoCompletionClass))]
+    [Guid("AC9B23E1-3E39-4D23-87C6-187E2CD6CCC8")]
+    [ComImport()]
+    public interface AutoCompletion : IAutoCompletion {
+    }
+
+    [CoClass(typeof(LoggerClass))]
+    [Guid("F8B7F809-9F5F-4783-80FC-BCDE6EEA0891")]
+    [ComImport()]
+    public interface Logger : ILogger {
+    }
+
+    [CoClass(typeof(DialogsClass))]
+    [Guid("93F37897-A04D-4889-A647-014CB9426536")]
+    [ComImport()]
+    public interface Dialogs : IDialogs {
+    }
+
+    [CoClass(typeof(UtilsClass))]
+    [Guid("C83DE9D4-2BC1-48E9-A8F9-217BB32A3341")]
+    [ComImport()]
+    public interface Utils : IUtils {
+    }
+
+    [CoClass(typeof(SplitClaculatorClass))]
+    [Guid("3387C84F-910D-4A6A-989B-D096E7810447")]
+    [ComImport()]
+    public interface SplitClaculator : ISplitClaculator {
+    }
+
+    [CoClass(typeof(XMLConfigClass))]
+    [Guid("F31D37A2-0E38-4FB6-8FF7-D5FF19A3BBB7")]
+    [ComImport()]
+    public interface XMLConfig : IXMLConfig {
+    }
+
+    [CoClass(typeof(sectionsClass))]
+    [Guid("E84D894A-0930-491C-B3F9-2D25FE49DAC7")]
+    [ComImport()]
+    public interface sections : ISections {
+    }
+
+    [CoClass(typeof(valuesClass))]
+    [Guid("FBB283A4-5992-4159-9638-9C941096C72F")]
+    [ComImport()]
+    public interface values : IValues {
+    }
+
+    /// <summary>
+    /// Returned by ISections.section and IValues.value; no member of them is called, so none is
+    /// declared.
+    /// </summary>
+    public interface section {
+    }
+
+    public interface value {
+    }
+
+    /// <summary>
+    /// The dialogs' event interface; its GUID is the one _IDialogsEvents_EventProvider.Init asks
+    /// the connection point container for. No events are known.
+    /// </summary>
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [Guid("20BF1E92-7A60-4DE0-8581-B584A609F0CC")]
+    [ComImport()]
+    public interface _IDialogsEvents {
+    }
+
+    [ComEventInterface(typeof(_IDialogsEvents), typeof(_IDialogsEvents_EventProvider))]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
+    public interface _IDialogsEvents_Event {
+    }
+    
     /// <summary>
     /// No class interface is generated, so callers go through IAutoCompletion; FCanCreate lets the
     /// runtime create the native object with new.
@@ -326,6 +415,20 @@ namespace GarraVo
         [DispId(1)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern bool IsTextInCharSet([In, MarshalAs(UnmanagedType.BStr)] string text, [In] uint codepage);
+        
+        [DispId(2)]
+        public virtual extern string UserName {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
+        
+        [DispId(3)]
+        public virtual extern string Password {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
         
         /// <summary>
         /// Must keep DispId 4 as in IUtils; the class and the interface have to agree on every id.

@@ -55,8 +55,7 @@ namespace WELDAZO
         private static void NavigationError(object pDisp, ref object URL, ref object Frame, ref object StatusCode, ref bool Cancel)
         {
             LoggerClass.LoggerObj.error(string.Format("Error in opening browser {0}", StatusCode.ToString()));
-            // browser is never assigned in this file, so it must be set before this handler runs
-            // or this line and browser.Hide() fail on null.
+            // browser is the window that ShowConfigWindow opened last.
             if (StatusCode.Equals(404) == true || (StatusCode.Equals(-2146697211) == true && browser.Url.Equals(URL.ToString())))
             {
                 string errorMessage;
@@ -275,6 +274,34 @@ namespace WELDAZO
                     // Every Id in the XML must appear in this switch, otherwise the whole
                     // Initialize call fails.
                     throw new Exception("strange window type : " + id);
+            }
+        }
+
+        public static void ShowConfigWindow(ConfigWindowTypes type, string username, string password)
+        {
+            if (ShouldWeInitialize(username, password))
+            {
+                Initialize(username, password);
+            }
+            m_Type = type;
+            BrowserCommand command = _postList[type];
+            browser = new WebAccess.WebDisplay();
+            browser.Label = command.Id;
+            if (!command.WindowSize.IsEmpty)
+            {
+                browser.GuiSize = command.WindowSize;
+            }
+            browser.ShowButtons = command._ShowButtons;
+            browser.Navigate(command.Url, command.PostParams);
+            WebDisplays.Add(browser);
+            try
+            {
+                ((SHDocVw.DWebBrowserEvents2_Event)browser.Browser.ActiveXInstance).NavigateError += new SHDocVw.DWebBrowserEvents2_NavigateErrorEventHandler(NavigationError);
+            }
+            catch (NotSupportedException)
+            {
+                // A browser without IE's ActiveX object (Mono's) has no NavigateError event; the
+                // window stays open without the handler.
             }
         }
 

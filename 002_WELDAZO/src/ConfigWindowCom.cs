@@ -1,5 +1,6 @@
 using System;
 using WELDAZO.Config;
+using WELDAZO.COMRepository;
 using System.Runtime.InteropServices;
 
 namespace WELDAZO

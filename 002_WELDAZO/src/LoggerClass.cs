@@ -45,27 +45,27 @@ namespace WELDAZO
 
         public void debug(string message)
         {
-            log(GarraVo.LogLevel.LOG_DEBUG, message);
+            log(GarraVo.LogLevel.llDebug, message);
         }
 
         public void info(string message)
         {
-            log(GarraVo.LogLevel.LOG_INFO, message);
+            log(GarraVo.LogLevel.llTrace, message);
         }
 
         public void user(string message)
         {
-            log(GarraVo.LogLevel.LOG_USER, message);
+            log(GarraVo.LogLevel.llUser, message);
         }
 
         public void warn(string message)
         {
-            log(GarraVo.LogLevel.LOG_WARN, message);
+            log(GarraVo.LogLevel.llWarning, message);
         }
 
         public void error(string message)
         {
-            log(LogLevel.LOG_ERROR, message);
+            log(LogLevel.llMinorError, message);
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace WELDAZO
 
         public  void critical(string message)
         {
-            log(GarraVo.LogLevel.LOG_CRITICAL, message);
+            log(GarraVo.LogLevel.llError, message);
         }
     }
 }

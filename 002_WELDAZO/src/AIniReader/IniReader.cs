@@ -6,6 +6,11 @@ using System;
 namespace AIniReader
 {
     /// <summary>
+    /// Получает строку реадера: номер строки (0 - ошибка чтения) и текст
+    /// </summary>
+    public delegate void OnDump(int line, string text);
+
+    /// <summary>
     /// Класс чтения INI файлов 
     /// </summary>
     public class IniReader:IDisposable

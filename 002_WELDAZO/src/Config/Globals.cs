@@ -823,7 +823,7 @@ public static class Globals
         {
             // A red limit of 1 means the message is being split for the first time, which uses the
             // "split" dialog; any higher limit uses the "exceeded" dialog.
-            eWindowType windowType = (redlimit == 1) ? eWindowType.eSplitted : eWindowType.eExceeded;
+            eWindowType windowType = (redlimit == 1) ? eWindowType.wtSplitAboveSingle : eWindowType.wtSplitAboveRed;
             return AskUserToPassALimit(messagecount.ToString(), redlimit.ToString(), windowType);
         }
 
@@ -831,7 +831,7 @@ public static class Globals
         {
             // The yellow (near-limit) warning shows no maximum, so null is passed for the allowed
             // count.
-            return AskUserToPassALimit(messagecount.ToString(), null, eWindowType.eNearExceed);
+            return AskUserToPassALimit(messagecount.ToString(), null, eWindowType.wtSplitAboveYellow);
         }
 
         static bool AskUserToPassALimit(string i_NeededSMS, string i_MaxSMSAllowed, eWindowType i_WindowType)
@@ -844,11 +844,11 @@ public static class Globals
             // notice and is always refused, whatever the user clicks.
             bool bCancel = Cloud.get_IniBool(Cloud.SECT_GARRAVO, "SplitSMSCancelIfExceeded", false);
 
-            if ((i_WindowType == eWindowType.eExceeded) || (i_WindowType == eWindowType.eSplitted))
+            if ((i_WindowType == eWindowType.wtSplitAboveRed) || (i_WindowType == eWindowType.wtSplitAboveSingle))
             {
                 if (bCancel == true)
                 {
-                    dlgRet = Globals.GarravoSharedDialogsObject.ShowCheckBoxDlg(eWindowType.eExceededCancel, isRTLMode, i_NeededSMS, i_MaxSMSAllowed, null);
+                    dlgRet = Globals.GarravoSharedDialogsObject.ShowCheckBoxDlg(eWindowType.wtSplitAboveRedCancel, isRTLMode, i_NeededSMS, i_MaxSMSAllowed, null);
                     ret = false;
                 }
                 else
@@ -903,7 +903,7 @@ public static class Globals
         public static int AskUserToSendAlthoughItCost()
         {
             int ret = 5;
-            eWindowType windowType = (eWindowType.eEnableCost);
+            eWindowType windowType = (eWindowType.wtCost);
 
             // The dialog's raw result is returned unchanged; the initial 5 is always overwritten.
             ret = Globals.GarravoSharedDialogsObject.ShowCheckBoxDlg(windowType, false, null, null, null);
