@@ -206,10 +206,9 @@ public static class Globals
             set 
             {
                 // Clearing the address sends only the modify command and does not clear the cached
-                // _FwMmsToAddress. The two branches also spell the parameter name differently
-                // (SendMmsToMbx and sendMmsToMbx).
+                // _FwMmsToAddress.
                 if(value.Equals(""))
-                    SetUserSettingsFromServer("command=Modify&SendMmsToMbx=0");
+                    SetUserSettingsFromServer("command=Modify&sendMmsToMbx=0");
                 else
                 {
                     // The address is added to the request as is, without URL encoding, so '&' or

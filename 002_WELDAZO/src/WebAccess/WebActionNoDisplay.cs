@@ -74,6 +74,7 @@ namespace WELDAZO.WebAccess
                 HttpWebResponse resp = (HttpWebResponse)req.GetResponse();
                 _status = resp.StatusCode;
                 _response = new StreamReader(resp.GetResponseStream()).ReadToEnd();                
+                resp.Close();
                 if (SendFinished != null)
                     SendFinished(this, null);
                 SendCompletedEvent();
