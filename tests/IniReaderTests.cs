@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
 using AIniReader;
 using Xunit;
 
@@ -27,11 +28,11 @@ public class IniReaderTests
     }
 
     [Fact]
-    public void CaseSensitiveReaderKeepsCaseAndAddsFiles()
+    public void CaseSensitiveReaderKeepsCaseAndAddsAUtf16File()
     {
         string first = Path.GetTempFileName(), second = Path.GetTempFileName();
         File.WriteAllText(first, "[S]\nKey=1\nkeep=yes\n");
-        File.WriteAllText(second, "[S]\nKey=2\n");
+        File.WriteAllText(second, "[S]\nKey=2\n", Encoding.Unicode);
         IniReader reader = new IniReader();
         reader.ReadFile(first, false);
         reader.ReadFile(second, true);

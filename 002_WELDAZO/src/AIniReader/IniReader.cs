@@ -250,7 +250,7 @@ namespace AIniReader
         /// <param name="toAdd">true - дополнить, false - перечитать целиком</param>
         public void ReadFile(string fileName, bool toAdd)
         {
-
+            FileStream fs = null;
             try
             {
                 // With toAdd false the old map is replaced before reading, so a failed read leaves
@@ -262,17 +262,16 @@ namespace AIniReader
                 // Key lines before the first section header have a null section and are dropped by
                 // AddValue.
                 string sectionName = null;
-                FileStream fs = File.OpenRead(fileName);
+                fs = File.OpenRead(fileName);
                 
                 byte[] buffer = new byte[fs.Length];
                 ReadToEnd(fs, buffer);
 
                 string text;
                 // Only a UTF-16 little-endian byte order mark is detected; everything else, UTF-8
-                // included, is decoded with the system code page. The mark itself stays at the
-                // start of the text and is removed later by Trim.
+                // included, is decoded with the system code page. The mark itself is skipped.
                 if (buffer.Length >= 2 && buffer[0] == 0xff && buffer[1] == 0xfe) {
-                    text = Encoding.Unicode.GetString(buffer);
+                    text = Encoding.Unicode.GetString(buffer, 2, buffer.Length - 2);
                 } else {
                     text = Encoding.Default.GetString(buffer);
                 }
@@ -323,13 +322,17 @@ namespace AIniReader
                         }
                     }
                 }
-
-                fs.Close();
             }
             catch (Exception e)
             {
                 if (dumpEvent != null) {
                     dumpEvent(0, e.ToString());
+                }
+            }
+            finally
+            {
+                if (fs != null) {
+                    fs.Close();
                 }
             }
         }
