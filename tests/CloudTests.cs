@@ -1,4 +1,6 @@
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using Microsoft.Win32;
 using WELDAZO.Config;
 using Xunit;
@@ -44,6 +46,33 @@ public class CloudTests
         Assert.Equal("dflt", Cloud.get_IniString(Cloud.SECT_RESOURCES, "HelpCaption", "dflt"));
         Assert.Equal("dflt", Cloud.get_TmIniString(Cloud.SECT_RESOURCES, "HelpCaption", "dflt"));
         Assert.Equal(3, Cloud.get_IniInt(Cloud.SECT_GARRAVO, "SMSMMSSettingsWidth", 3));
+
+        // No key at all, and no right to make one: a file stands where Mono's registry would
+        // make the key's folder.
+        Client.Install();
+        string hive = Path.Combine((string)typeof(RegistryKey).Assembly.GetType("Microsoft.Win32.KeyHandler").GetProperty("MachineStore", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null), "LocalMachine");
+        string[] blocks = new[] { Cloud.REGPATHX86, Cloud.REGPATHX64 }.Select(path => Path.Combine(hive, path.Replace('\\', '/').ToLowerInvariant())).ToArray();
+        try
+        {
+            foreach (string path in new[] { Cloud.REGPATHX86, Cloud.REGPATHX64 })
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(path, false);
+            }
+            foreach (string block in blocks)
+            {
+                File.WriteAllText(block, "");
+            }
+            Assert.Equal("dflt", Cloud.get_IniString(Cloud.SECT_RESOURCES, "HelpCaption", "dflt"));
+            Assert.False(Cloud.TMEnable);
+            Assert.Equal("8.5.0", Globals.GeneralSettings.Version);
+        }
+        finally
+        {
+            foreach (string block in blocks)
+            {
+                File.Delete(block);
+            }
+        }
     }
 
     [Fact]

@@ -20,6 +20,7 @@ namespace WELDAZO.Config
         /// failure every INI read tries again.
         /// </summary>
         static bool WasInitialized = false;
+        private static readonly object _CreateLock = new object();
         private static String _TMInstallDir = "";
         private static String _TMIni = "";
         private static String _TMOutlookIni = "";
@@ -51,9 +52,8 @@ namespace WELDAZO.Config
                 return true;
             }
 
-            // Locks on the current string instance, which is replaced inside the block, so a later
-            // caller may lock a different object.
-            lock (_TMInstallDir)
+            // Locks on one object for the whole class, so two callers never read the files at once.
+            lock (_CreateLock)
             {
                 // 64-bit processes read the Wow6432Node path to reach the value that 32-bit setups
                 // write.
@@ -62,8 +62,8 @@ namespace WELDAZO.Config
                     try
                     {
 
-                        // A missing "instdir" value gives null and throws here, which the catch
-                        // reports as not installed.
+                        // A missing key or "instdir" value gives null and throws here, which the
+                        // catch reports as not installed.
                         Object inst = key.GetValue("instdir");
                         _TMInstallDir = inst.ToString();
                         _TMIni = _TMInstallDir + "\\tm.ini";
@@ -204,14 +204,13 @@ namespace WELDAZO.Config
         {
             get
             {
-                // An 8-byte pointer means a 64-bit process.
+                // An 8-byte pointer means a 64-bit process. The key is only read, so it is opened
+                // and not created: a missing key gives null.
                 if (IntPtr.Size == 8)
                 {
-                    // CreateSubKey makes the key if it is missing, so this can fail without write
-                    // access to the machine hive.
-                    return Registry.LocalMachine.CreateSubKey(REGPATHX64, RegistryKeyPermissionCheck.ReadSubTree);
+                    return Registry.LocalMachine.OpenSubKey(REGPATHX64, RegistryKeyPermissionCheck.ReadSubTree);
                 }
-                return Registry.LocalMachine.CreateSubKey(REGPATHX86, RegistryKeyPermissionCheck.ReadSubTree);
+                return Registry.LocalMachine.OpenSubKey(REGPATHX86, RegistryKeyPermissionCheck.ReadSubTree);
             }
         }
 

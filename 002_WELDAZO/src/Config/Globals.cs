@@ -545,8 +545,8 @@ public static class Globals
 			get
 			{
 				// The registry value is read on every call. "8.5.0" is used only when
-				// ProductVersion is absent.
-				return Cloud._TMRegInst.GetValue("ProductVersion", "8.5.0").ToString();
+				// ProductVersion or its key is absent.
+				return (Cloud._TMRegInst?.GetValue("ProductVersion") ?? "8.5.0").ToString();
 			}
 		}
 
