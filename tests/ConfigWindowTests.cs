@@ -46,15 +46,15 @@ public class ConfigWindowTests
         Assert.Equal("prodid=10&userid=bob&password=pw&isPlugin=True&isToolBar=True", browser.PostData);
 
         ConfigWindow.IsPlugin = false;
-        new ConfigWindowCom().ShowConfigWindow(ConfigWindowTypes.Help, "carol", "pw2");
+        new ConfigWindowCom().ShowConfigWindow(ConfigWindowTypes.Help, "carol", "p&w+2%");
         browser = Browser();
         Assert.Equal("Help", browser.Label);
         Assert.Equal(new Size(800, 600), browser.Browser.FindForm().MaximumSize);
         Assert.False(browser.ShowButtons);
         Assert.Equal("http://127.0.0.1:18080/help/index.html", browser.Url);
-        Assert.Equal("prodid=10&userid=carol&password=pw2&isPlugin=False&isToolBar=True", browser.PostData);
+        Assert.Equal("prodid=10&userid=carol&password=p%26w%2B2%25&isPlugin=False&isToolBar=True", browser.PostData);
 
-        new ConfigWindowCom().ShowConfigWindow(ConfigWindowTypes.SMSMMSSettings, "carol", "pw2");
+        new ConfigWindowCom().ShowConfigWindow(ConfigWindowTypes.SMSMMSSettings, "carol", "p&w+2%");
         Assert.False(Browser().ShowButtons);
         CloseAll();
     }

@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Net;
+using System.Threading;
 using System.Windows.Forms;
 using GarraVoServer;
 using WELDAZO.Config;
@@ -40,6 +42,22 @@ public class PortalTests
             Assert.Equal(0, Globals.UserInternetSettings.Template);
             Assert.Equal(5, Globals.UserInternetSettings.SMSSplit);
             Assert.False(Globals.UserInternetSettings.MMboxAccountEnabled);
+
+            SignIn(portal.Url, "dave", "p&ss+1%");
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Globals.UserInternetSettings.GetUserSettingsFromServer();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.True(Globals.GeneralSettings.isUserRegistered);
+            Assert.Equal(7.25, Globals.UserInternetSettings.Balance);
+            Assert.False(Globals.UserInternetSettings.MMboxAccountEnabled);
+            Assert.Equal("OK", Globals.UserInternetSettings.Error);
         }
     }
 

@@ -51,8 +51,8 @@ namespace WELDAZO
             StringBuilder sb = new StringBuilder(strIn);
             sb.Replace("%prodid%", WELDAZO.Config.Globals.GeneralSettings.ProdID);
             sb.Replace("%isToolBar%", IsToolBar ? "True" : "False");
-            sb.Replace("%userid%", ConfigWindow.LastUsedUsername);
-            sb.Replace("%password%", ConfigWindow.LastUsedPassword);
+            sb.Replace("%userid%", Uri.EscapeDataString(ConfigWindow.LastUsedUsername ?? ""));
+            sb.Replace("%password%", Uri.EscapeDataString(ConfigWindow.LastUsedPassword ?? ""));
             sb.Replace("%isPlugin%", IsPlugin ? "True" : "False");
             return sb.ToString();
         }

@@ -6,6 +6,7 @@ using System.Runtime.InteropServices; // For DLL Import
 using System.Collections; // For Hashtable
 using System.Windows.Forms;
 using System.Text;
+using System.Globalization;
 using System.Xml; // for the SettingFileReader
 
 using GarraVo;
@@ -61,8 +62,8 @@ public static class Globals
                 StringBuilder url = new StringBuilder(Globals.GeneralSettings.URLWebSiteLoginAddress + Globals.GeneralSettings.AccountBalanceURL);
 
                 StringBuilder param1 = new StringBuilder("prodid=" + Globals.GeneralSettings.ProdID
-                + "&userid=" + Globals.GeneralSettings.UserName
-                + "&password=" + Globals.GeneralSettings.Password
+                + "&userid=" + Uri.EscapeDataString(Globals.GeneralSettings.UserName ?? "")
+                + "&password=" + Uri.EscapeDataString(Globals.GeneralSettings.Password ?? "")
                 + "&isPlugin=true&isIncludeFrame=false"
                 + '&' + REFRESH_public_INFO_ONLY_URL_PARAM);
 
@@ -97,8 +98,8 @@ public static class Globals
                     StringBuilder url = new StringBuilder(Globals.GeneralSettings.URLWebSiteLoginAddress + Globals.GeneralSettings.AccountBalanceURL);
 
                     StringBuilder param = new StringBuilder("prodid=" + Globals.GeneralSettings.ProdID
-                    + "&userid=" + Globals.GeneralSettings.UserName
-                    + "&password=" + Globals.GeneralSettings.Password
+                    + "&userid=" + Uri.EscapeDataString(Globals.GeneralSettings.UserName ?? "")
+                    + "&password=" + Uri.EscapeDataString(Globals.GeneralSettings.Password ?? "")
                     + "&isPlugin=true&isIncludeFrame=false"
                     + '&' + REFRESH_public_INFO_ONLY_URL_PARAM
                     + '&' + modifysms
@@ -155,8 +156,9 @@ public static class Globals
                             break;
                         case "balance":
                             // An empty balance maps to -1, which AccountBalance shows as offline.
-                            // A value that is not a number throws from this handler.
-                            _Balance = String.IsNullOrEmpty(value)?-1:double.Parse(value);
+                            // A value that is not a number throws from this handler. The server
+                            // writes a dot, whatever the machine's locale.
+                            _Balance = String.IsNullOrEmpty(value)?-1:double.Parse(value, CultureInfo.InvariantCulture);
                             break;
                         case "smsTemplateSize":
                             _Template = String.IsNullOrEmpty(value) ? (short)0 : short.Parse(value);
@@ -176,9 +178,9 @@ public static class Globals
                             _SendMmsToMbx = String.IsNullOrEmpty(value) ? (short)0 : short.Parse(value);
                             break;
                         case "multiMediaMailEnabled":
-                            // Unlike the other fields, an empty or non-boolean value is not
-                            // guarded here and makes bool.Parse throw.
-                            _MMboxAccountEnabled = bool.Parse(value);
+                            // An empty value means disabled; a non-boolean value makes
+                            // bool.Parse throw.
+                            _MMboxAccountEnabled = String.IsNullOrEmpty(value) ? false : bool.Parse(value);
                             break;
                         case "responseStatus":
                             _error = value;
@@ -205,15 +207,17 @@ public static class Globals
             }
             set 
             {
-                // Clearing the address sends only the modify command and does not clear the cached
+                // Clearing the address sends only the modify command and clears the cached
                 // _FwMmsToAddress.
                 if(value.Equals(""))
+                {
                     SetUserSettingsFromServer("command=Modify&sendMmsToMbx=0");
+                    _FwMmsToAddress = "";
+                }
                 else
                 {
-                    // The address is added to the request as is, without URL encoding, so '&' or
-                    // '=' in it would break the parameters.
-                    SetUserSettingsFromServer("command=Modify&sendMmsToMbx=2&fwMmsToAddress=" + value);
+                    // The address is URL-encoded, so '&' or '=' in it stays part of the value.
+                    SetUserSettingsFromServer("command=Modify&sendMmsToMbx=2&fwMmsToAddress=" + Uri.EscapeDataString(value));
                     _FwMmsToAddress = value;
                 }
             }
@@ -1106,10 +1110,12 @@ public static class Globals
         // is treated as offline.
         if (!InternetQueryOption(IntPtr.Zero, 50, buffer, ref bufferLength))
         {
+            Marshal.FreeCoTaskMem(buffer);
             LoggerClass.LoggerObj.error("Couldn't determine internet connection state");
             return true;
         }
         int state = Marshal.ReadInt32(buffer);
+        Marshal.FreeCoTaskMem(buffer);
         // Bit 2 of the returned state is the one tested for offline mode; any other state counts
         // as online.
         if ((state & 2) == 2)
