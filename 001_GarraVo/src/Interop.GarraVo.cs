@@ -12,7 +12,7 @@ namespace GarraVo
     /// The flags value 4288 is repeated on every interface here; the DispId values below must match
     /// the native type library, because calls are dispatched by these ids.
     /// </summary>
-    [TypeLibType(((short)(4288)))]
+    [TypeLibType(4288)]
     [Guid("AC9B23E1-3E39-4D23-87C6-187E2CD6CCC8")]
     [ComImport()]
     public interface IAutoCompletion {
@@ -26,7 +26,7 @@ namespace GarraVo
         void AddItem([In, MarshalAs(UnmanagedType.BStr)] string str);
     }
 
-    [TypeLibType(((short)4288))]
+    [TypeLibType(4288)]
     [Guid("F8B7F809-9F5F-4783-80FC-BCDE6EEA0891")]
     [ComImport()]
     public interface ILogger {
@@ -36,7 +36,7 @@ namespace GarraVo
         void Log([In, MarshalAs(UnmanagedType.BStr)] string text, [In, ComAliasName("GarraVo.LogLevel")] LogLevel level, [In, MarshalAs(UnmanagedType.BStr)] string moduleName);
     }
 
-    [TypeLibType(((short)4288))]
+    [TypeLibType(4288)]
     [Guid("93F37897-A04D-4889-A647-014CB9426536")]
     [ComImport()]
     public interface IDialogs {
@@ -78,7 +78,7 @@ namespace GarraVo
         void ShowDelayDelivery([In, Out] ref bool @checked, [In, Out] ref int i_timeSeconds, [In, Optional, DefaultParameterValue(0), MarshalAs(UnmanagedType.Struct)] object vOwner);
     }
 
-    [TypeLibType(((short)4288))]
+    [TypeLibType(4288)]
     [Guid("C83DE9D4-2BC1-48E9-A8F9-217BB32A3341")]
     [ComImport()]
     public interface IUtils {
@@ -128,7 +128,7 @@ namespace GarraVo
         string GetWebPageURL([In] int WebPageType);
     }
 
-    [TypeLibType(((short)4288))]
+    [TypeLibType(4288)]
     [Guid("F31D37A2-0E38-4FB6-8FF7-D5FF19A3BBB7")]
     [ComImport()]
     public interface IXMLConfig {
@@ -172,7 +172,7 @@ namespace GarraVo
         }
     }
 
-    [TypeLibType(((short)4288))]
+    [TypeLibType(4288)]
     [Guid("FBB283A4-5992-4159-9638-9C941096C72F")]
     [ComImport()]
     public interface IValues : System.Collections.IEnumerable {
@@ -198,7 +198,7 @@ namespace GarraVo
         int hasKey([In, MarshalAs(UnmanagedType.BStr)] string key);
     }
 
-    [TypeLibType(((short)4288))]
+    [TypeLibType(4288)]
     [Guid("E84D894A-0930-491C-B3F9-2D25FE49DAC7")]
     [ComImport()]
     public interface ISections : System.Collections.IEnumerable {
@@ -247,7 +247,7 @@ namespace GarraVo
         llError = 6,
     }
 
-    [TypeLibType(((short)4288))]
+    [TypeLibType(4288)]
     [Guid("3387C84F-910D-4A6A-989B-D096E7810447")]
     [ComImport()]
     public interface ISplitClaculator {
