@@ -18,7 +18,7 @@ namespace AIniReader
         /// <summary>
         /// Читать и искать секции и ключи с учетом регистра или без
         /// </summary>
-        public readonly bool IsCaseSevsitive;
+        public readonly bool IsCaseSensitive;
 
         #region Events
 
@@ -60,16 +60,16 @@ namespace AIniReader
         /// </summary>
         public IniReader()
         {
-            IsCaseSevsitive = true;
+            IsCaseSensitive = true;
         }
 
         /// <summary>
-        /// When isCaseSevsitive is false, both stored and looked-up names are trimmed and
+        /// When isCaseSensitive is false, both stored and looked-up names are trimmed and
         /// upper-cased, so "[Main] a=1" is found as ("main", " A ").
         /// </summary>
-        public IniReader(bool isCaseSevsitive)
+        public IniReader(bool isCaseSensitive)
         {
-            this.IsCaseSevsitive = isCaseSevsitive;
+            this.IsCaseSensitive = isCaseSensitive;
         }
 
 
@@ -164,7 +164,7 @@ namespace AIniReader
             // A null value is stored as "" so lookups never return null for a present key.
             value = value ?? "";
 
-            if (!IsCaseSevsitive)
+            if (!IsCaseSensitive)
             {
                 section = section.Trim().ToUpper();
                 name = name.Trim().ToUpper();
@@ -213,7 +213,7 @@ namespace AIniReader
                 return "";
             }
 
-            if (IsCaseSevsitive)
+            if (IsCaseSensitive)
             {
                 section = section.Trim();
                 name = name.Trim();
