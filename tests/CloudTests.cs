@@ -110,8 +110,8 @@ public class CloudTests
         Assert.True(Globals.GeneralSettings.NeedRegister);
         Globals.GeneralSettings.NeedRegister = false;
         Assert.False(Globals.GeneralSettings.NeedRegister);
-        Assert.False(Globals.GeneralSettings.RememeberMe);
-        Globals.GeneralSettings.RememeberMe = true;
-        Assert.True(Globals.GeneralSettings.RememeberMe);
+        Assert.False(Globals.GeneralSettings.RememberMe);
+        Globals.GeneralSettings.RememberMe = true;
+        Assert.True(Globals.GeneralSettings.RememberMe);
     }
 }

@@ -65,7 +65,7 @@ public static class Globals
                 + "&userid=" + Uri.EscapeDataString(Globals.GeneralSettings.UserName ?? "")
                 + "&password=" + Uri.EscapeDataString(Globals.GeneralSettings.Password ?? "")
                 + "&isPlugin=true&isIncludeFrame=false"
-                + '&' + REFRESH_public_INFO_ONLY_URL_PARAM);
+                + '&' + REFRESH_PUBLIC_INFO_ONLY_URL_PARAM);
 
                 // The caller's parameters are added after the fixed login fields, so param must
                 // already be URL-encoded name=value pairs joined with '&'.
@@ -101,7 +101,7 @@ public static class Globals
                     + "&userid=" + Uri.EscapeDataString(Globals.GeneralSettings.UserName ?? "")
                     + "&password=" + Uri.EscapeDataString(Globals.GeneralSettings.Password ?? "")
                     + "&isPlugin=true&isIncludeFrame=false"
-                    + '&' + REFRESH_public_INFO_ONLY_URL_PARAM
+                    + '&' + REFRESH_PUBLIC_INFO_ONLY_URL_PARAM
                     + '&' + modifysms
                     );
                     transaction.Navigate(url.ToString(), param.ToString()); 
@@ -579,7 +579,7 @@ public static class Globals
             }
 		}
 
-		public static bool RememeberMe
+		public static bool RememberMe
 		{
 			set{Cloud.set_RegInt("RememberLogin", value ? 1 : 0);}
             get { return 0 == Cloud.get_RegInt("RememberLogin", 0) ? false : true; }
@@ -1007,7 +1007,7 @@ public static class Globals
         MMS = 4,
     }
 
-    public static readonly String REFRESH_public_INFO_ONLY_URL_PARAM = "clientpublicOnly=1";
+    public static readonly String REFRESH_PUBLIC_INFO_ONLY_URL_PARAM = "clientpublicOnly=1";
     private static Utils _utils;
     private static Dialogs _dialogs;
 
