@@ -266,7 +266,7 @@ public static class Globals
             {
                 // Unlike SyncTemplate, this getter only reads the cache and never asks the server.
                 // Non-positive values are returned as 0.
-                return (_Template > 0) ? Convert.ToUInt16(_Template) : Convert.ToUInt16(0); ;
+                return (_Template > 0) ? Convert.ToUInt16(_Template) : Convert.ToUInt16(0);
             }
         }
 
@@ -905,13 +905,8 @@ public static class Globals
 
         public static int AskUserToSendAlthoughItCost()
         {
-            int ret = 5;
-            eWindowType windowType = (eWindowType.wtCost);
-
-            // The dialog's raw result is returned unchanged; the initial 5 is always overwritten.
-            ret = Globals.GarravoSharedDialogsObject.ShowCheckBoxDlg(windowType, false, null, null, null);
-
-            return ret;
+            // The dialog's raw result is returned unchanged.
+            return Globals.GarravoSharedDialogsObject.ShowCheckBoxDlg(eWindowType.wtCost, false, null, null, null);
         }
 	}
 
@@ -1090,7 +1085,7 @@ public static class Globals
             // inverting leaves only the supported ones. Example: SMS and Fax supported gives
             // xorTemp 6 (MMS|Voice), and 15 & ~6 = 9 (SMS|Fax). Voice is never cleared here, so it
             // is never reported as available.
-            return (WDevType)(WDevType.wAll & ~xorTemp);
+            return WDevType.wAll & ~xorTemp;
 
         }
     }
