@@ -63,11 +63,11 @@ namespace WELDAZO
                 // separate key and the dialog has only an OK button.
                 if (WELDAZO.Config.Globals.GeneralSettings.ActiveDirectoryLogin == true)
                 {
-                    errorMessage = WELDAZO.Config.Cloud.get_IniString(WELDAZO.Config.Cloud.SECT_RESOURCES, "BrowserContainerInvalidPageNoRelogin", "We apologize, but the page cannot be displayed at the moment due to internet connection problems.\nWe suggest you try to log-in, and then try opening the page again.\nIf the problem persists, please contact: %s.").ToString();
+                    errorMessage = WELDAZO.Config.Cloud.get_IniString(WELDAZO.Config.Cloud.SECT_RESOURCES, "BrowserContainerInvalidPageNoRelogin", "We apologize, but the page cannot be displayed at the moment due to internet connection problems.\nWe suggest you try to log-in, and then try opening the page again.\nIf the problem persists, please contact: %s.");
                 }
                 else
                 {
-                    errorMessage = WELDAZO.Config.Cloud.get_IniString(WELDAZO.Config.Cloud.SECT_RESOURCES, "BrowserContainerInvalidPage", "We apologize, but the page cannot be displayed at the moment due to internet connection problems.\nWe suggest you try to log-in, and then try opening the page again.\nIf the problem persists, please contact: %s.").ToString();
+                    errorMessage = WELDAZO.Config.Cloud.get_IniString(WELDAZO.Config.Cloud.SECT_RESOURCES, "BrowserContainerInvalidPage", "We apologize, but the page cannot be displayed at the moment due to internet connection problems.\nWe suggest you try to log-in, and then try opening the page again.\nIf the problem persists, please contact: %s.");
                 }
                 // Every "%s" in the text is replaced with the support address read from the
                 // GarraVo section.
@@ -191,16 +191,16 @@ namespace WELDAZO
                         Boolean ShowButtons = false;
                         string postdata = xmlNode.Attributes["post"].Value;
 
-                        Size ab = new Size();
+                        Size windowSize = new Size();
                         try
                         {
                             // Sizes come from INI keys named after the Id, such as
                             // "FaxSettingsWidth" and "FaxSettingsHeight"; a missing key reads as
                             // 0.
-                            string keyWidth2 = id + "Height";
+                            string keyHeight = id + "Height";
                             string keyWidth = id + "Width";
-                            ab.Width = Cloud.get_IniInt(Cloud.SECT_GARRAVO, keyWidth);
-                            ab.Height = Cloud.get_IniInt(Cloud.SECT_GARRAVO, keyWidth2);
+                            windowSize.Width = Cloud.get_IniInt(Cloud.SECT_GARRAVO, keyWidth);
+                            windowSize.Height = Cloud.get_IniInt(Cloud.SECT_GARRAVO, keyHeight);
                         }
                         catch
                         { }
@@ -217,9 +217,9 @@ namespace WELDAZO
                         BrowserCommand current = new BrowserCommand(caption, urlAftermath, postdata,IsToolBar,IsPlugin,ShowButtons);
                         // Only a 0x0 size is skipped; with a width but no height the window still
                         // gets a 0 height.
-                        if (!ab.IsEmpty)
+                        if (!windowSize.IsEmpty)
                         {
-                            current.WindowSize = ab;
+                            current.WindowSize = windowSize;
                         }
                         // A repeated Id throws here because SortedList rejects duplicate keys.
                         _postList.Add(windowType, current);
