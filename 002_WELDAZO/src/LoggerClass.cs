@@ -39,7 +39,6 @@ namespace WELDAZO
 
         private void log(GarraVo.LogLevel level, string message)
         {
-            DateTime t = System.DateTime.Now;
             logger.Log(message, level, _Prefix);
         }
 

@@ -92,8 +92,7 @@ namespace WELDAZO.Config
                         // Clearing the folder makes TMEnable false, so INI reads give defaults
                         // after a failure.
                         _TMInstallDir = "";
-                        string s1 = "WELDAZO isn't installed\n"+ex.ToString();
-                        LoggerClass.LoggerObj.error(s1);
+                        LoggerClass.LoggerObj.error("WELDAZO isn't installed\n" + ex.ToString());
                         return false;
                     }
                 }
